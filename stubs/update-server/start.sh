@@ -1,0 +1,26 @@
+#!/usr/bin/env bash
+# Starts the stand-in for the update server updates.example on this machine: points the name
+# at 127.0.0.1, makes and trusts a self-signed certificate, builds the stand-in Update.exe,
+# and runs server.py in the background.
+set -euo pipefail
+here=$(cd "$(dirname "$0")" && pwd)
+
+grep -q '^127\.0\.0\.1[[:space:]]\+updates\.example$' /etc/hosts || echo '127.0.0.1 updates.example' >> /etc/hosts
+
+if [ ! -f "$here/cert.pem" ]; then
+    openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj '/CN=updates.example' \
+        -addext 'subjectAltName=DNS:updates.example' -keyout "$here/key.pem" -out "$here/cert.pem" 2>/dev/null
+fi
+cert-sync --user "$here/cert.pem" > /dev/null
+
+mcs -nologo -out:"$here/www/UPDATE/Update.exe" "$here/Update.cs"
+
+if ! curl -sf -o /dev/null http://updates.example/UPDATE/UPDATE.xml; then
+    nohup python3 "$here/server.py" > "$here/server.log" 2>&1 &
+    for i in $(seq 50); do
+        curl -sf -o /dev/null --cacert "$here/cert.pem" https://updates.example/UPDATE/UPDATE.xml && break
+        sleep 0.2
+    done
+fi
+curl -sf -o /dev/null --cacert "$here/cert.pem" https://updates.example/UPDATE/UPDATE.xml
+echo "update server stand-in: http://updates.example and https://updates.example"
