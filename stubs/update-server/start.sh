@@ -13,6 +13,7 @@ if [ ! -f "$here/cert.pem" ]; then
 fi
 certmgr -list -c Trust | awk '/CN=updates.example/ { ten = 1 } ten && /Unique Hash/ { print $3; ten = 0 }' |
     while read -r bam; do certmgr -del -c Trust "$bam" > /dev/null; done
+rm -f ~/.config/.mono/new-certs/Trust/"$(openssl x509 -noout -subject_hash -in "$here/cert.pem")".0
 cert-sync --user "$here/cert.pem" > /dev/null
 
 mcs -nologo -out:"$here/www/UPDATE/Update.exe" "$here/Update.cs"
