@@ -36,7 +36,7 @@ namespace Tra_Cuu_Dia_Chi
                 richTextBox_PhuongXa.Clear();
                 _dsXaGoc.Clear();
 
-                string filePath = "DATA/DM_63_TINH.XML";
+                string filePath = "DATA/DM_63_TINH.xml";
                 if (!File.Exists(filePath))
                 {
                     MessageBox.Show("Không tìm thấy file: " + filePath);
@@ -697,6 +697,11 @@ namespace Tra_Cuu_Dia_Chi
                         loi.Add($"⚠️ {file}: Phiên bản không khớp. Đang dùng: {versionTrongXML}, Yêu cầu: {versionCanThiet}");
                         continue;
                     }
+                }
+
+                if (loi.Count > 0)
+                {
+                    MessageBox.Show("Kiểm tra version file dữ liệu:\n" + string.Join("\n", loi), "Lỗi");
                 }
             }
             catch (Exception ex)

@@ -13,11 +13,8 @@ namespace Tra_Cuu_Dia_Chi.Tests
         [Fact]
         public void Mo_Cua_So_Hien_Phien_Ban_Va_Anh_QR()
         {
-            using (var form = new Form_Dia_Chi())
+            using (var form = Giao_Dien.Mo_Form())
             {
-                var hopThoai = Giao_Dien.Dong_Hop_Thoai(form, form.Show);
-
-                Assert.Empty(hopThoai);
                 Assert.Equal("Ver: 1.10.16", Giao_Dien.Tim<Label>(form, "label_ver").Text);
                 Assert.Equal(64, Giao_Dien.Tim<PictureBox>(form, "pictureBox1").Image.Width);
             }
@@ -32,10 +29,9 @@ namespace Tra_Cuu_Dia_Chi.Tests
             File.Delete(updateExe);
             string xmlGoc = File.ReadAllText(UpdateXmlMayChu);
 
-            using (var form = new Form_Dia_Chi())
+            using (var form = Giao_Dien.Mo_Form())
             {
-                Giao_Dien.Dong_Hop_Thoai(form, form.Show);
-                Assert.Empty(Giao_Dien.Dong_Hop_Thoai(form, form.TaiVaKiemTraVersion));
+                Giao_Dien.Khong_Hop_Thoai(form, form.TaiVaKiemTraVersion);
                 Assert.True(File.Exists(Path.Combine(Application.StartupPath, "UPDATE.xml")));
                 Assert.False(File.Exists(programTxt));
 
@@ -44,7 +40,7 @@ namespace Tra_Cuu_Dia_Chi.Tests
                     File.WriteAllText(UpdateXmlMayChu, xmlGoc.Replace("Ver: 1.10.16", "Ver: 1.10.17"));
                     var hopThoai = Giao_Dien.Dong_Hop_Thoai(form, form.TaiVaKiemTraVersion);
 
-                    Assert.Equal(new[] { "Thông báo" }, hopThoai);
+                    Assert.Equal(new[] { "Thông báo: Đã có phiên bản mới: Ver: 1.10.17" }, hopThoai);
                     Assert.Equal("Tra_Cuu_Dia_Chi.exe", File.ReadAllText(programTxt));
                     Assert.True(File.Exists(updateExe));
                 }
