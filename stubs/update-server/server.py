@@ -1,6 +1,6 @@
 # Stand-in for the update server updates.example: serves the files of www/ on 127.0.0.1,
 # over http on port 80 and over https on port 443 with the certificate made by start.sh.
-import functools, http.server, os, ssl, sys, threading
+import functools, http.server, os, ssl, threading
 
 here = os.path.dirname(os.path.abspath(__file__))
 handler = functools.partial(http.server.SimpleHTTPRequestHandler, directory=os.path.join(here, "www"))
