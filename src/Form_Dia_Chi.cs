@@ -36,7 +36,7 @@ namespace Tra_Cuu_Dia_Chi
                 richTextBox_PhuongXa.Clear();
                 _dsXaGoc.Clear();
 
-                string filePath = "DATA/DM_63_TINH.xml";
+                string filePath = Path.Combine(Application.StartupPath, "DATA", "DM_63_TINH.xml");
                 if (!File.Exists(filePath))
                 {
                     MessageBox.Show("Không tìm thấy file: " + filePath);
@@ -135,7 +135,7 @@ namespace Tra_Cuu_Dia_Chi
                     string dong = richTextBox_tinh.Lines[lineIndex].Trim();
                     if (string.IsNullOrEmpty(dong)) return;
 
-                    string[] phanTach = dong.Split(new[] { '-' });
+                    string[] phanTach = dong.Split(new[] { '-' }, 2);
                     if (phanTach.Length < 2)
                     {
                         MessageBox.Show("Dòng không đúng định dạng: " + dong);
@@ -179,7 +179,7 @@ namespace Tra_Cuu_Dia_Chi
                 richTextBox_PhuongXa.Clear();
                 _dsXaGoc.Clear();
 
-                string filePath = "DATA/DIA_CHI_2_CAP.xml";
+                string filePath = Path.Combine(Application.StartupPath, "DATA", "DIA_CHI_2_CAP.xml");
 
                 if (!File.Exists(filePath))
                 {
@@ -283,7 +283,7 @@ namespace Tra_Cuu_Dia_Chi
                 richTextBox_QuanHuyen.Clear();
                 _dsHuyenGoc.Clear();
 
-                string filePath = "DATA/DIA_CHI_3_CAP.xml";
+                string filePath = Path.Combine(Application.StartupPath, "DATA", "DIA_CHI_3_CAP.xml");
 
                 if (!File.Exists(filePath))
                 {
@@ -336,7 +336,7 @@ namespace Tra_Cuu_Dia_Chi
                     string dong = richTextBox_QuanHuyen.Lines[lineIndex].Trim();
                     if (string.IsNullOrEmpty(dong)) return;
 
-                    string[] phanTach = dong.Split(new[] { '-' });
+                    string[] phanTach = dong.Split(new[] { '-' }, 2);
                     if (phanTach.Length < 2)
                     {
                         MessageBox.Show("Không xác định được mã huyện từ dòng: " + dong);
@@ -365,7 +365,7 @@ namespace Tra_Cuu_Dia_Chi
                 richTextBox_PhuongXa.Clear();
                 _dsXaGoc.Clear();
 
-                string filePath = "DATA/DIA_CHI_3_CAP.xml";
+                string filePath = Path.Combine(Application.StartupPath, "DATA", "DIA_CHI_3_CAP.xml");
 
                 if (!File.Exists(filePath))
                 {
@@ -434,7 +434,7 @@ namespace Tra_Cuu_Dia_Chi
                     string dong = richTextBox_PhuongXa.Lines[lineIndex].Trim();
                     if (string.IsNullOrEmpty(dong)) return;
 
-                    string[] phanTach = dong.Split(new[] { '-' });
+                    string[] phanTach = dong.Split(new[] { '-' }, 2);
                     if (phanTach.Length < 2)
                     {
                         MessageBox.Show("Dòng không đúng định dạng: " + dong);
@@ -453,7 +453,7 @@ namespace Tra_Cuu_Dia_Chi
                         tenXa = tenXa.Substring(9).Trim();
 
                     // Đường dẫn file
-                    string filePath = "DATA/DIA_CHI_SAP_NHAP.xml";
+                    string filePath = Path.Combine(Application.StartupPath, "DATA", "DIA_CHI_SAP_NHAP.xml");
 
                     if (!File.Exists(filePath))
                     {
@@ -567,14 +567,22 @@ namespace Tra_Cuu_Dia_Chi
         }
         private void LoadImageFromUrl(string url)
         {
-            using (WebClient client = new WebClient())
+            try
             {
-                byte[] imageBytes = client.DownloadData(url);
-                using (MemoryStream ms = new MemoryStream(imageBytes))
+                using (WebClient client = new WebClient())
                 {
-                    pictureBox1.SizeMode = PictureBoxSizeMode.Zoom; // hoặc AutoSize
-                    pictureBox1.Image = Image.FromStream(ms);
+                    byte[] imageBytes = client.DownloadData(url);
+                    using (MemoryStream ms = new MemoryStream(imageBytes))
+                    using (Image anh = Image.FromStream(ms))
+                    {
+                        pictureBox1.SizeMode = PictureBoxSizeMode.Zoom; // hoặc AutoSize
+                        pictureBox1.Image = new Bitmap(anh);
+                    }
                 }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("Lỗi tải ảnh QR:\n" + ex.Message, "Lỗi");
             }
         }
 

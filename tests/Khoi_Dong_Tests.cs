@@ -7,8 +7,9 @@ namespace Tra_Cuu_Dia_Chi.Tests
 {
     public class Khoi_Dong_Tests
     {
-        static readonly string UpdateXmlMayChu = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
-            "..", "..", "..", "..", "stubs", "update-server", "www", "UPDATE", "UPDATE.xml");
+        static readonly string ThuMucMayChu = Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+            "..", "..", "..", "..", "stubs", "update-server", "www");
+        static readonly string UpdateXmlMayChu = Path.Combine(ThuMucMayChu, "UPDATE", "UPDATE.xml");
 
         [Fact]
         public void Mo_Cua_So_Hien_Phien_Ban_Va_Anh_QR()
@@ -17,6 +18,23 @@ namespace Tra_Cuu_Dia_Chi.Tests
             {
                 Assert.Equal("Ver: 1.10.16", Giao_Dien.Tim<Label>(form, "label_ver").Text);
                 Assert.Equal(64, Giao_Dien.Tim<PictureBox>(form, "pictureBox1").Image.Width);
+            }
+
+            string anhQR = Path.Combine(ThuMucMayChu, "qrcode.png");
+            string updateXml = Path.Combine(Application.StartupPath, "UPDATE.xml");
+            File.Move(anhQR, anhQR + ".tam");
+            try
+            {
+                File.Delete(updateXml);
+                using (var form = new Form_Dia_Chi())
+                {
+                    Assert.StartsWith("Lỗi: Lỗi tải ảnh QR:", Assert.Single(Giao_Dien.Dong_Hop_Thoai(form, form.Show)));
+                    Assert.True(File.Exists(updateXml));
+                }
+            }
+            finally
+            {
+                File.Move(anhQR + ".tam", anhQR);
             }
         }
 

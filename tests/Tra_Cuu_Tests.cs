@@ -18,7 +18,8 @@ namespace Tra_Cuu_Dia_Chi.Tests
         {
             using (var form = Mo_Form_Chon("Địa chỉ 2 cấp"))
             {
-                Assert.Equal(new[] { "01 - Thành phố Hà Nội", "08 - Tỉnh Tuyên Quang" }, Giao_Dien.Cac_Dong(form, "richTextBox_tinh"));
+                Assert.Equal(new[] { "01 - Thành phố Hà Nội", "08 - Tỉnh Tuyên Quang", "79 - Thành phố Hồ Chí Minh" },
+                    Giao_Dien.Cac_Dong(form, "richTextBox_tinh"));
 
                 Giao_Dien.Bam_Dong(form, "richTextBox_tinh", 1);
                 Assert.Equal(new[] { "00688 - Phường Hà Giang 1", "00694 - Phường Hà Giang 2", "02215 - Phường Minh Xuân" },
@@ -31,7 +32,7 @@ namespace Tra_Cuu_Dia_Chi.Tests
         {
             using (var form = Mo_Form_Chon("Địa chỉ 3 cấp"))
             {
-                Assert.Equal(new[] { "01 - Thành phố Hà Nội", "02 - Tỉnh Hà Giang", "08 - Tỉnh Tuyên Quang" },
+                Assert.Equal(new[] { "01 - Thành phố Hà Nội", "02 - Tỉnh Hà Giang", "08 - Tỉnh Tuyên Quang", "77 - Tỉnh Bà Rịa - Vũng Tàu" },
                     Giao_Dien.Cac_Dong(form, "richTextBox_tinh"));
 
                 Giao_Dien.Bam_Dong(form, "richTextBox_tinh", 0);
@@ -93,6 +94,12 @@ namespace Tra_Cuu_Dia_Chi.Tests
                 Giao_Dien.Bam_Dong(form, "richTextBox_QuanHuyen", 0);
                 Giao_Dien.Bam_Dong(form, "richTextBox_PhuongXa", 0);
                 Assert.Equal(new[] { "Không tìm thấy thông tin xã: Phường Phúc Xá trong tỉnh: Thành phố Hà Nội" },
+                    Giao_Dien.Cac_Dong(form, "richTextBox_thong_tin"));
+
+                Giao_Dien.Bam_Dong(form, "richTextBox_tinh", 3);
+                Giao_Dien.Bam_Dong(form, "richTextBox_QuanHuyen", 0);
+                Giao_Dien.Bam_Dong(form, "richTextBox_PhuongXa", 0);
+                Assert.Equal(new[] { "Không tìm thấy thông tin xã: Phường 1 trong tỉnh: Tỉnh Bà Rịa - Vũng Tàu" },
                     Giao_Dien.Cac_Dong(form, "richTextBox_thong_tin"));
             }
         }
