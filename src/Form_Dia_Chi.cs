@@ -552,8 +552,6 @@ namespace Tra_Cuu_Dia_Chi
         {
             // Căn giữa theo chiều ngang
             label1.Left = (this.ClientSize.Width - label1.Width) / 2;
-
-            label1.Left = (this.ClientSize.Width - label1.Width) / 2;
         }
 
         private void Form_Dia_Chi_Resize(object sender, EventArgs e)
